@@ -60,11 +60,8 @@ namespace LorneTia
                 }
                 data = ms.ToArray();
             }
-            {
-                // 返回转换后的字符串
-                string ret = System.Convert.ToBase64String(data);
-                return ret;
-            }
+            // 返回转换后的字符串
+            return System.Convert.ToBase64String(data);
         }
 
         private static string decry(string source)
