@@ -10,7 +10,7 @@ namespace LorneTia
         [Fact]
         public void GenPurchaseUrl_EncryptsJoinedValues()
         {
-            // 密钥与初始化向量：两个占位串经 decry 后的结果
+            // 密钥与初始化向量：两个占位串经 decrypt 后的结果
             var aes = new RijndaelManaged { KeySize = 256, BlockSize = 256, Padding = PaddingMode.PKCS7 };
             aes.Key = Encoding.UTF8.GetBytes("FC9<?CKIBDR`CHWdQLah==kPVPbdqklm");
             aes.IV = Encoding.UTF8.GetBytes("FC9<?CKIBDR`CHWdO]g<<jOUOacpjklm");

@@ -41,8 +41,8 @@ namespace LorneTia
             aes.KeySize = 256;
             aes.BlockSize = 256;
             aes.Padding = PaddingMode.PKCS7;
-            Key = decry(Key);
-            IV = decry(IV);
+            Key = decrypt(Key);
+            IV = decrypt(IV);
             // 初始化密钥
             aes.Key = Encoding.UTF8.GetBytes(Key);
             // 初始化向量
@@ -64,7 +64,7 @@ namespace LorneTia
             return System.Convert.ToBase64String(data);
         }
 
-        private static string decry(string source)
+        private static string decrypt(string source)
         {
             var target = string.Empty;
             for (var i = 0; i < source.Length; i++)
